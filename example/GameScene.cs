@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,6 +12,25 @@ using UnityEngine.UI;
 public static class GameScene
 {
     public const float FrameStep = 0.05f;
+
+    /// <summary>
+    /// The editor's click wiring: each method a button calls, and the field of its script that
+    /// holds that button. Other methods are tapped on their object alone.
+    /// </summary>
+    public static readonly Dictionary<string, string> Buttons = new Dictionary<string, string>
+    {
+        { "ClickTakeMix", "MixTakeB" }, { "ClickTakeMartise", "MartiseTakeB" }, { "ClickTakeBigle", "BigleTakeB" },
+        { "ClickTakePome", "PomeTakeB" }, { "ClickTakeJindo", "JindoTakeB" }, { "ClickTakeWelci", "WelciTakeB" },
+        { "ClickDungB", "DungClickCountB" }, { "ClickGoldEarnB", "GoldEarnCountB" }, { "ClickAttentionEarnB", "AttentionEarnCountB" },
+        { "ClickSnackBuyB", "SnackBuyCountB" }, { "ClickShampooBuyB", "ShampooBuyCountB" }, { "ClickShampooUseCountB", "ShampooUseCountB" },
+        { "ClickSnackUseB", "SnackUseCountB" }, { "ClickEyeillUse", "EyeillUseCountB" }, { "ClickParasite", "ParasiteUseCountB" },
+        { "ClickBruiseB", "BruiseUseCountB" }, { "ClickSkinillB", "SkinkillUseCountB" }, { "ClickFeverB", "FeverUseCountB" },
+        { "ClickAdaptB", "AdaptCountB" },
+        { "ShowRewardedAd", "ClickCommercial" }, { "ClickRewardB", "WatchCompleteObj" },
+        { "ClickToyEvent", "ToyEventObj" }, { "ClickSnackEvent", "SnackEventObj" }, { "ClickHouseEvent", "HouseEventObj" },
+        { "ClickGoldEvent", "GoldEventObj" }, { "ClickAttentionEvent", "AttentionEventObj" },
+        { "ClickUpgrade", "UpgradeB" }, { "ClickDu", "DuImage" }
+    };
 
     public static void Build()
     {

@@ -26,9 +26,9 @@ public static class Program
             {
                 GameScene.Wait(seconds);
             }
-            else if (words.Length == 2 && Tap(words[0], words[1]))
+            else if (words.Length == 2 && Find(words[0], words[1]) is MonoBehaviour script)
             {
-                Engine.Step(GameScene.FrameStep);
+                Tap(script, words[1]);
             }
             else if (words.Length > 0)
             {
@@ -39,14 +39,47 @@ public static class Program
     }
 
     /// <summary>
-    /// Calls the public method on the first live object of that name, or the first of its
-    /// children, whose script has it.
+    /// The script on the first live object of that name, or the first of its children, that has
+    /// the public method.
     /// </summary>
-    static bool Tap(string name, string method)
+    static MonoBehaviour Find(string name, string method)
     {
-        var script = Engine.Objects.Where(g => g.name == name).Select(g => Holder(g, method)).FirstOrDefault(s => s != null);
-        script?.GetType().GetMethod(method, Type.EmptyTypes).Invoke(script, null);
-        return script != null;
+        return Engine.Objects.Where(g => g.name == name).Select(g => Holder(g, method)).FirstOrDefault(s => s != null);
+    }
+
+    /// <summary>
+    /// Taps as a click does: the script's object must be shown, and so must the method's button,
+    /// if it has one, which must also be on. Then it calls the method and runs one frame; else it
+    /// says which object is hidden or off and calls nothing.
+    /// </summary>
+    static void Tap(MonoBehaviour script, string method)
+    {
+        var field = GameScene.Buttons.GetValueOrDefault(method);
+        var part = field == null ? script : script.GetType().GetField(field).GetValue(script);
+        var button = part as GameObject ?? ((Component)part).gameObject;
+        var hidden = Hidden(script.gameObject) ?? Hidden(button);
+        if (hidden != null)
+        {
+            Console.WriteLine("not tapped: " + Path(hidden.transform) + " is hidden");
+        }
+        else if (field != null && !button.GetComponent<Button>().interactable)
+        {
+            Console.WriteLine("not tapped: " + Path(button.transform) + " is off");
+        }
+        else
+        {
+            script.GetType().GetMethod(method, Type.EmptyTypes).Invoke(script, null);
+            Engine.Step(GameScene.FrameStep);
+        }
+    }
+
+    /// <summary>
+    /// The topmost hidden object of g and its parents, or null when g is shown.
+    /// </summary>
+    static GameObject Hidden(GameObject g)
+    {
+        var above = g.transform.parent == null ? null : Hidden(g.transform.parent.gameObject);
+        return above ?? (g.activeSelf ? null : g);
     }
 
     static MonoBehaviour Holder(GameObject g, string method)
@@ -65,7 +98,8 @@ public static class Program
     }
 
     /// <summary>
-    /// What each live object shows: its path, whether it is shown, its text and its button.
+    /// What each live object shows: its path, whether it is shown, its text, its button and the
+    /// name of its sprite.
     /// </summary>
     static Dictionary<GameObject, string[]> Screen()
     {
@@ -74,7 +108,8 @@ public static class Program
             Path(g.transform),
             g.activeSelf ? "shown" : "hidden",
             g.GetComponent<Text>() == null ? null : "\"" + g.GetComponent<Text>().text + "\"",
-            g.GetComponent<Button>() == null ? null : g.GetComponent<Button>().interactable ? "on" : "off"
+            g.GetComponent<Button>() == null ? null : g.GetComponent<Button>().interactable ? "on" : "off",
+            (g.GetComponent<SpriteRenderer>()?.sprite ?? g.GetComponent<Image>()?.sprite)?.name
         });
     }
 
