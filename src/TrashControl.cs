@@ -47,7 +47,7 @@ public class TrashControl : MonoBehaviour {
 
         // The int overload of Random.Range excludes the upper bound, so TrashKind is 0 to 98.
         TrashKind = Random.Range(0, 99);
-        // 80 to 98 picks Du, 0 to 40 picks Leaf, and 41 to 69 picks Trash.
+        // 80 to 98 picks Du, 0 to 40 picks Leaf, and 41 to 79 picks Trash.
         if(TrashKind >= 80)
         {
             GameObject clone = Instantiate(Resources.Load("Prefabs/Du")) as GameObject;//복제본
@@ -62,7 +62,7 @@ public class TrashControl : MonoBehaviour {
             clone.transform.localPosition = new Vector3(RandomX, RandomY, 0);//캔버스 안에서 랜덤 생성
             clone.transform.localScale = new Vector3(1f, 1f, 0);
         }
-        if(TrashKind >=41&& TrashKind <70)
+        if(TrashKind >=41&& TrashKind <80)
         {
             GameObject clone = Instantiate(Resources.Load("Prefabs/Trash")) as GameObject;//복제본
             clone.transform.SetParent(CanvasTr);//캔버스 자식으로 하여 캔버스 중점 내에서 생성

@@ -273,7 +273,7 @@ public class Upgrade : MonoBehaviour {
     // Update is called once per frame
     void Update () {
         Slider();
-        BControl();
         TxtUpdater();
+        BControl();
     }
 }

@@ -443,7 +443,7 @@ public class dataControl : MonoBehaviour
             AttentionUi.text = "0.9";
         }
 
-        else
+        if (Attention < 0.3 || Attention >= 1)
         {
             // N2 shows two decimals, so 12 attention displays as 12.00.
             AttentionUi.text = "" + Attention.ToString("N2");

@@ -126,6 +126,7 @@ public class JobTests : GameTest
         Tap(dung.ClickDung);
         Assert.Equal(0.3f, Data.Attention);
         Assert.Equal(0.3f, Data.AttentionEarnCount);
+        Assert.Equal("0.3", Data.AttentionUi.text);
         Assert.Equal(1, Data.DungClickCount);
         Assert.True(Live(dung));
         GameScene.Wait(0.2f);
@@ -137,7 +138,7 @@ public class JobTests : GameTest
 
     static string Kind(int trashKind)
     {
-        return trashKind >= 80 ? "Du(Clone)" : trashKind <= 40 ? "Leaf(Clone)" : trashKind < 70 ? "Trash(Clone)" : null;
+        return trashKind >= 80 ? "Du(Clone)" : trashKind <= 40 ? "Leaf(Clone)" : "Trash(Clone)";
     }
 
     [Fact]
@@ -146,18 +147,15 @@ public class JobTests : GameTest
         var trash = Find<TrashControl>();
         GameScene.Wait(24.9f);
         Assert.Equal(0, trash.CanvasTr.childCount);
-        for (int spawn = 0; spawn < 2; spawn++)
+        // Every roll spawns one, until a roll of 70 to 79 has been seen too.
+        for (bool seventies = false; !seventies; seventies |= trash.TrashKind >= 70 && trash.TrashKind < 80)
         {
             GameScene.Wait(0.1f);
-            var kind = Kind(trash.TrashKind);
-            Assert.Equal(kind == null ? 0 : 1, trash.CanvasTr.childCount);
-            if (kind != null)
-            {
-                var litter = trash.CanvasTr.GetChild(0);
-                Assert.Equal(kind, litter.gameObject.name);
-                Assert.Equal(trash.TrashKind >= 80 ? "Du" : "Trash", litter.tag);
-                Assert.Equal(trash.RandomX, litter.localPosition.x);
-            }
+            Assert.Equal(1, trash.CanvasTr.childCount);
+            var litter = trash.CanvasTr.GetChild(0);
+            Assert.Equal(Kind(trash.TrashKind), litter.gameObject.name);
+            Assert.Equal(trash.TrashKind >= 80 ? "Du" : "Trash", litter.tag);
+            Assert.Equal(trash.RandomX, litter.localPosition.x);
             GameScene.Wait(24.9f);
         }
     }
@@ -227,6 +225,7 @@ public class JobTests : GameTest
         {
             Engine.Step(GameScene.FrameStep);
             Assert.True(On(upgrade.UpgradeB));
+            Assert.Equal("" + prices[level], upgrade.UpgradeCostTxt.text);
             var gold = Data.Gold;
             Tap(upgrade.ClickUpgrade);
             Assert.Equal(gold - prices[level], Data.Gold);
@@ -236,6 +235,7 @@ public class JobTests : GameTest
         Assert.Equal(632f, upgrade.UpgradeCost);
         Assert.Equal("완료!", upgrade.UpgradeBTxt.text);
         Assert.False(On(upgrade.UpgradeB));
+        Assert.Equal("", upgrade.UpgradeCostTxt.text);
         Assert.Equal("Lv.10/10", upgrade.SliderTxt.text);
 
         var left = Data.Gold;
