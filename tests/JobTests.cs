@@ -148,7 +148,7 @@ public class JobTests : GameTest
         GameScene.Wait(24.9f);
         Assert.Equal(0, trash.CanvasTr.childCount);
         // Every roll spawns one, until a roll of 70 to 79 has been seen too.
-        for (bool seventies = false; !seventies; seventies |= trash.TrashKind >= 70 && trash.TrashKind < 80)
+        do
         {
             GameScene.Wait(0.1f);
             Assert.Equal(1, trash.CanvasTr.childCount);
@@ -158,6 +158,7 @@ public class JobTests : GameTest
             Assert.Equal(trash.RandomX, litter.localPosition.x);
             GameScene.Wait(24.9f);
         }
+        while (trash.TrashKind < 70 || trash.TrashKind >= 80);
     }
 
     static Du NextLitter()
