@@ -10,18 +10,16 @@ public class FloatShow : MonoBehaviour
     /// Whole numbers show with no decimals and others with two, so 3f gives "3" and 3.456f gives
     /// "3.46" in the current culture format.
     /// </summary>
-    string GetN2(float A)
+    string GetN2(float value)
     {
-        string x = string.Empty;
-        if (A == (int)A)
+        if (value == (int)value)
         {
-            x = A.ToString();
+            return value.ToString();
         }
         else // 소숫점을 가진다면
         {
-            x = A.ToString("N2");
+            return value.ToString("N2");
         }
-        return x;
     }
 
     void Update()
