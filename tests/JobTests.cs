@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -279,14 +280,12 @@ public class JobTests : GameTest
     [Fact]
     public void SaveAndLoad_KeepEveryValueAcrossARestart()
     {
-        var saved = typeof(dataControl).GetFields();
+        var saved = typeof(dataControl).GetFields()
+            .Where(f => f.FieldType == typeof(int) || f.FieldType == typeof(float) && !f.Name.EndsWith("MakeLoveTime")).ToArray();
         int value = 2;
         foreach (var field in saved)
         {
-            if (field.FieldType == typeof(int) || field.FieldType == typeof(float) && !field.Name.EndsWith("MakeLoveTime"))
-            {
-                field.SetValue(Data, field.FieldType == typeof(int) ? value++ : (object)(value++ + 0.25f));
-            }
+            field.SetValue(Data, field.FieldType == typeof(int) ? value++ : (object)(value++ + 0.25f));
         }
         var before = Data;
         Data.Save();
@@ -294,10 +293,7 @@ public class JobTests : GameTest
         Assert.NotSame(before, Data);
         foreach (var field in saved)
         {
-            if (field.FieldType == typeof(int) || field.FieldType == typeof(float) && !field.Name.EndsWith("MakeLoveTime"))
-            {
-                Assert.Equal(field.GetValue(before), field.GetValue(Data));
-            }
+            Assert.Equal(field.GetValue(before), field.GetValue(Data));
         }
     }
 }
